@@ -1,0 +1,16 @@
+using Garteren.ViewModels.Session;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Garteren.Views.Session
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class LoginPage : ContentPage
+    {
+        public LoginPage()
+        {
+            InitializeComponent();
+            BindingContext = new LoginPageViewModel();
+        }
+    }
+}
