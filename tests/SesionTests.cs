@@ -39,10 +39,12 @@ public class SesionTests : PruebaApp
     [Fact]
     public void RecuperarClaveConCampoVacioMuestraSuAyudaYNoEnvia()
     {
-        var pantalla = Tocar("¿Olvidaste tu contraseña?", "Número de Documento=28999888", "Enviar");
+        var pantalla = Tocar("¿Olvidaste tu contraseña?", "Enviar");
 
-        Assert.Contains("Debe ingresar su E-mail registrado", pantalla);
-        Assert.DoesNotContain("Debe ingresar un número de documento", pantalla);
+        Assert.Contains("Debe ingresar su E-mail registrado\n[Número de Documento: ]\nDebe ingresar un número de documento\n", pantalla);
+        Tocar("E-mail=bruno.diaz@correo.example");
+        pantalla = Tocar("Enviar");
+        Assert.Contains("[E-mail: bruno.diaz@correo.example]\n[Número de Documento: ]\nDebe ingresar un número de documento\n", pantalla);
         Assert.DoesNotContain("ALERTA", pantalla);
         Assert.Empty(Correo.ToString());
         Assert.Contains("===== LoginPage", Tocar("Cancelar"));

@@ -9,7 +9,8 @@ using Newtonsoft.Json;
 
 namespace Garteren.Services
 {
-    // The gym's web API, one method per endpoint. An answer that is not a success comes back as null.
+    // The gym's web API, one method per endpoint. An answer that is not a success comes back as null
+    // (as false from RecuperaClave).
     public static class ApiService
     {
         // The API's address; the platform project may point it elsewhere.

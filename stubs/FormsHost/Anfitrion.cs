@@ -63,11 +63,13 @@ public class Anfitrion
         var partes = linea.Split('=', 2);
         if (linea == "volver")
             Application.Current.MainPage.Navigation.PopAsync();
-        else if (partes.Length == 2 && partes[0] == "fecha")
-            vistas.OfType<DatePicker>().First().Date = DateTime.ParseExact(partes[1], "dd/MM/yyyy", CultureInfo.InvariantCulture);
+        else if (partes[0] == "fecha" && vistas.OfType<DatePicker>().FirstOrDefault() is DatePicker selector
+            && DateTime.TryParseExact(partes[^1], "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var fecha))
+            selector.Date = fecha;
         else if (partes.Length == 2 && vistas.OfType<Entry>().FirstOrDefault(e => e.Placeholder == partes[0]) is Entry entrada)
             entrada.Text = partes[1];
-        else if (int.TryParse(linea, out var fila) && vistas.OfType<ListView>().FirstOrDefault() is ListView lista)
+        else if (int.TryParse(linea, out var fila) && vistas.OfType<ListView>().FirstOrDefault() is ListView lista
+            && fila > 0 && fila <= (lista.ItemsSource?.Cast<object>().Count() ?? 0))
             lista.NotifyRowTapped(fila - 1, null);
         else if (pestanas?.Children.FirstOrDefault(p => p.Title == linea) is Page pestana)
             pestanas.CurrentPage = pestana;
