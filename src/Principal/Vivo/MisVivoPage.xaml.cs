@@ -2,7 +2,6 @@ using System.Net.Http;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Newtonsoft.Json;
-using Garteren.Views.Principal.Vivo;
 using Garteren.ViewModels.MasterPrincipal.Vivo;
 
 namespace Garteren.Views.Principal.Vivo
