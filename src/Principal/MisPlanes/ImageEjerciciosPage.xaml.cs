@@ -12,7 +12,7 @@ namespace Garteren.Views.Principal.MisPlanes
 		{
 			InitializeComponent ();
 
-            // The XAML binds to Plan.* paths, so this view model must expose a Plan property.
+            // The XAML binds to Plan.* paths on this view model.
             this.BindingContext = new PopModalEjerciciosPageViewModel(plan, imagen);
 
         }

@@ -17,7 +17,7 @@ namespace Garteren.Views.Principal.OnDemand
                 InitializeComponent();
 
                 // The XAML binds Plan's fields, IsVisible and ItemClickCommand from this view
-                // model, so it must expose all three.
+                // model.
                 this.BindingContext = new PopModalOnDemandViewModel(plan, imagen);
                 var htmlSource = new HtmlWebViewSource();
                 htmlSource.Html = HtmlHelper.getHtml(plan.Link, App.Ancho, App.Alto);
