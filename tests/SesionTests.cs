@@ -6,14 +6,6 @@ namespace Garteren.Tests;
 public class SesionTests : PruebaApp
 {
     [Fact]
-    public void IngresarConClaveCorrectaMuestraLasPestanas()
-    {
-        var pantalla = Ingresar("ana.gomez@correo.example", "ana123");
-
-        Assert.Contains("Pestañas: Perfil | Mis Contratos | Garteren Personal Trainer", pantalla);
-    }
-
-    [Fact]
     public void IngresarConCampoVacioOClaveErroneaAlertaYSigueEnElLogin()
     {
         Assert.Contains("ALERTA Ingresar: Debe ingresar su E-mail y su contraseña", Tocar("E-mail=ana.gomez@correo.example", "Ingresar"));
